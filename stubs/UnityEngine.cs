@@ -13,10 +13,12 @@ namespace UnityEngine
     {
         public string name;
 
-        /// <summary>Takes a GameObject out of the scene; the frame loop no longer sees it.</summary>
+        /// <summary>Takes a GameObject out of the scene, inactive; the frame loop no longer sees it.</summary>
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject gameObject) Host.Objects.Remove(gameObject);
+            if (obj is not GameObject gameObject) return;
+            gameObject.SetActive(false);
+            Host.Objects.Remove(gameObject);
         }
     }
 
