@@ -54,9 +54,9 @@ public class ctrl : MonoBehaviour
     void Update()
     {
 
-        // podecomecar is never cleared, so each later Space press starts another copy of comecar.
         if(podecomecar && Input.GetKeyDown(KeyCode.Space))
         {
+            podecomecar = false;
             StartCoroutine(comecar());
         }
         

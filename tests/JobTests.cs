@@ -48,10 +48,13 @@ public class JobTests
     }
 
     [Fact]
-    public void SpaceBeforeThePromptDoesNothing()
+    public void SpaceCountsOnlyOnceAndOnlyAfterThePrompt()
     {
+        var cameraInicio = cena.Obj("CameraInicio");
         Run("key Space", "wait 32");
         Assert.False(On("PanelScuro"));
+        Run("key Space", "wait 20", "key Space", "wait 8");
+        Assert.False(cameraInicio.activeSelf);
     }
 
     [Fact]
