@@ -66,7 +66,7 @@ public class ColisoRsenha1 : MonoBehaviour
     public void checkSenha(string senha)
     {
 
-        if (senha == "8245")
+        if (senha == this.senha)
         {
             Debug.Log("acertou");
             acertou = true;

@@ -66,7 +66,7 @@ public class ColisoRsenha2 : MonoBehaviour
     public void checkSenha(string senha)
     {
 
-        if (senha == "51217")
+        if (senha == this.senha)
         {
             Debug.Log("acertou");
             acertou = true;

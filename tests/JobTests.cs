@@ -66,6 +66,17 @@ public class JobTests
         Assert.True(!On("portafechada") && On("portaAberta"));
     }
 
+    [Fact]
+    public void PanelsTakeTheCodeSetOnThem()
+    {
+        cena.Obj("ColisoRsenha1").GetComponent<ColisoRsenha1>().senha = "1111";
+        cena.Obj("ColisoRsenha2").GetComponent<ColisoRsenha2>().senha = "2222";
+        Run("call ColisoRsenha1 checkSenha 8245", "call ColisoRsenha1 Entrar", "call ColisoRsenha2 checkSenha 51217", "call ColisoRsenha2 Entrar");
+        Assert.True(On("errado") && On("errado1") && !On("certo") && !On("certo1"));
+        Run("call ColisoRsenha1 checkSenha 1111", "call ColisoRsenha1 Entrar", "call ColisoRsenha2 checkSenha 2222", "call ColisoRsenha2 Entrar");
+        Assert.True(On("certo") && On("certo1") && On("portaAberta"));
+    }
+
     [Theory]
     [InlineData("ColisoRsenha1", "8245", "certo")]
     [InlineData("ColisoRsenha2", "51217", "certo1")]
