@@ -22,7 +22,7 @@ namespace ProBuilder2.Examples
 			{
 					// i/ind_count stays below 1, so hues run from 0 up to but not including 360;
 					// with 8 shared vertices, vertex 2 gets 90 degrees.
-					colors[i] = HSVtoRGB( ((float)i/(float)ind_count) * 360f, 1f, 1f );	// find a color in RGB space
+					colors[i] = HSVtoRGB( ((float)i/ind_count) * 360f, 1f, 1f );	// find a color in RGB space
 			}
 
 			Color[] c = pb.colors;
