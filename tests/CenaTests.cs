@@ -6,12 +6,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of the scene that example/ loads, driven by the same commands.</summary>
-public class JobTests
+/// <summary>Tests of the scene that example/ loads, driven by the same commands.</summary>
+public class CenaTests
 {
     readonly Cena cena;
 
-    public JobTests()
+    public CenaTests()
     {
         ColisoRsenha1.senha2 = false;
         ColisoRsenha2.senha1 = false;
